@@ -23,6 +23,8 @@ public class tk2dScript : MonoBehaviour
     public tk2dTextMesh timer;
     public GameObject gameover;
     public bool stop;
+    // The arrow and wheel images as btnPause found them, so resume shows the chosen mode again.
+    Color arrowsShown, wheelShown;
 
     // Use this for initialization
     void Start()
@@ -46,12 +48,14 @@ public class tk2dScript : MonoBehaviour
         // Time scale 0 freezes physics and scaled waits, so the trigger scene timers also stop
         // until play resumes.
         Time.timeScale = 0;
+        arrowsShown = right.GetComponent<Image>().color;
+        wheelShown = steering.GetComponent<Image>().color;
         map.SetActive(false);
         controller.stop_timer = false;
         // Kinematic keeps physics from moving the car body while the game is frozen.
         player.GetComponent<Rigidbody>().isKinematic = true;
-        // Controls are hidden by alpha 0, not deactivated. Resume and the trigger scripts set
-        // alpha back to 1.
+        // Controls are hidden by alpha 0, not deactivated. Resume gives the arrows and the wheel
+        // back the alpha they had and the others 1; the trigger scripts set all back to 1.
         right.GetComponent<Image>().color = new Color(1, 1, 1, 0);
         left.GetComponent<Image>().color = new Color(1, 1, 1, 0);
 
@@ -82,12 +86,12 @@ public class tk2dScript : MonoBehaviour
         map.SetActive(true);
         controller.stop_timer = true;
         player.GetComponent<Rigidbody>().isKinematic = false;
-        right.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-        left.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+        right.GetComponent<Image>().color = arrowsShown;
+        left.GetComponent<Image>().color = arrowsShown;
 
         race.GetComponent<Image>().color = new Color(1, 1, 1, 1);
         brake.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-        steering.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+        steering.GetComponent<Image>().color = wheelShown;
         AudioListener.pause = false;
         time.SetActive(true);
         pauseBtn.SetActive(true);

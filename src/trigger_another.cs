@@ -37,10 +37,11 @@ public class trigger_another : MonoBehaviour
         // Only the object named exactly "Collider" counts. Any other collider is ignored.
         if (other.transform.name == "Collider")
         {
-            // The flag is set only when a scene's coroutine finishes, so entries during the wait
-            // still pass this check.
+            // The flag is set on the first entry, so entries during the scene's wait don't pass
+            // this check.
             if (!onlyOneTime)
             {
+                onlyOneTime = true;
                 disableControls();
                 controller.stop_timer = false;
 

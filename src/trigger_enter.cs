@@ -37,10 +37,11 @@ public class trigger_enter : MonoBehaviour
     {
         if (other.transform.name == "Collider")
         {
-            // The flag is set only after the scene's wait ends, so entries during the wait still
-            // pass this check.
+            // The flag is set on the first entry, so entries during the scene's wait don't pass
+            // this check.
             if (!onlyOneTime)
             {
+                onlyOneTime = true;
                 // This call also pauses audio and calls the ad manager. It runs again when the
                 // scene ends.
                 disableControls();
