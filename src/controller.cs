@@ -93,7 +93,7 @@ public class controller : MonoBehaviour {
 							map.SetActive(false);
 							// A kinematic body ignores forces, so the car can no longer move.
 							PLAYER.GetComponent<Rigidbody>().isKinematic = true;
-							iTween.MoveTo(GameObject.Find("TimeOverScreen"),iTween.Hash("x",-0.1f,"y",-0.1f,"time",(float)1,"delay",(float)0.5,"islocal",true,"easetype",iTween.EaseType.easeOutBack));
+							iTween.MoveTo(GameObject.Find("TimeOverScreen"),iTween.Hash("x",-0.1f,"y",-0.1f,"time",1f,"delay",0.5f,"islocal",true,"easetype",iTween.EaseType.easeOutBack));
 							AudioListener.pause = true;
 							TsAdsManager.ShowUnityAd();
 							stop = false;

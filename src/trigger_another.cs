@@ -142,12 +142,12 @@ public class trigger_another : MonoBehaviour
         controller.stop_timer = false;
         // Looked up by name on every call, so the camera object must be active and carry
         // tk2dScript.
-        tk2dScript mychart = GameObject.Find("tk2dCamera").GetComponent<tk2dScript>() as tk2dScript;
-        mychart.right.GetComponent<Image>().color = new Color(1, 1, 1, 0);
-        mychart.left.GetComponent<Image>().color = new Color(1, 1, 1, 0);
-        mychart.race.GetComponent<Image>().color = new Color(1, 1, 1, 0);
-        mychart.brake.GetComponent<Image>().color = new Color(1, 1, 1, 0);
-        mychart.steering.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        tk2dScript controls = GameObject.Find("tk2dCamera").GetComponent<tk2dScript>();
+        controls.right.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        controls.left.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        controls.race.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        controls.brake.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        controls.steering.GetComponent<Image>().color = new Color(1, 1, 1, 0);
 
     }
 
@@ -155,13 +155,13 @@ public class trigger_another : MonoBehaviour
     public void enableControls()
     {
         controller.stop_timer = true;
-        tk2dScript mychart = GameObject.Find("tk2dCamera").GetComponent<tk2dScript>() as tk2dScript;
-        mychart.right.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-        mychart.left.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+        tk2dScript controls = GameObject.Find("tk2dCamera").GetComponent<tk2dScript>();
+        controls.right.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+        controls.left.GetComponent<Image>().color = new Color(1, 1, 1, 1);
 
-        mychart.race.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-        mychart.brake.GetComponent<Image>().color = new Color(1, 1, 1, 1);
-        mychart.steering.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+        controls.race.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+        controls.brake.GetComponent<Image>().color = new Color(1, 1, 1, 1);
+        controls.steering.GetComponent<Image>().color = new Color(1, 1, 1, 1);
     }
 
     public void positioning(string name, Vector3 pos, Vector3 rot)

@@ -211,12 +211,9 @@ public class trigger_enter : MonoBehaviour
     {
         if (prefs1.GetLevelNumber() == prefs1.GetLevelNumberCURRENT())
         {
-            int i = prefs1.GetLevelNumberCURRENT();
-            if (i < 8)
+            if (prefs1.GetLevelNumberCURRENT() < 8)
             {
-                int j = prefs1.GetLevelNumber();
-                j = j + 1;
-                prefs1.SetLevelNumber(j);
+                prefs1.SetLevelNumber(prefs1.GetLevelNumber() + 1);
             }
 
 
@@ -227,12 +224,12 @@ public class trigger_enter : MonoBehaviour
     public void disableControls()
     {
         controller.stop_timer = false;
-        tk2dScript mychart = GameObject.Find("tk2dCamera").GetComponent<tk2dScript>() as tk2dScript;
-        mychart.right.GetComponent<Image>().color = new Color(1, 1, 1, 0);
-        mychart.left.GetComponent<Image>().color = new Color(1, 1, 1, 0);
-        mychart.race.GetComponent<Image>().color = new Color(1, 1, 1, 0);
-        mychart.brake.GetComponent<Image>().color = new Color(1, 1, 1, 0);
-        mychart.steering.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        tk2dScript controls = GameObject.Find("tk2dCamera").GetComponent<tk2dScript>();
+        controls.right.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        controls.left.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        controls.race.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        controls.brake.GetComponent<Image>().color = new Color(1, 1, 1, 0);
+        controls.steering.GetComponent<Image>().color = new Color(1, 1, 1, 0);
         AudioListener.pause = true;
 
 
