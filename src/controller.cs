@@ -5,7 +5,7 @@ public class controller : MonoBehaviour {
 		public GameObject[] LEVEL_NUMBERS;
 		public GameObject PLAYER;
 		float count ;
-		public static bool stop_timer;
+		public static bool timerRunning;
 		public tk2dTextMesh timer;
 		public bool stop;
 		public GameObject time,pauseBtn,map,levelcomplete;
@@ -21,7 +21,7 @@ public class controller : MonoBehaviour {
 			// Audio pause is global, so undo any pause left from a previous time-over.
 			AudioListener.pause = false;
 			stop =true;
-			stop_timer=true;
+			timerRunning=true;
 			// Level 1 keeps the car where the scene places it. A level outside 1 to 8 leaves count
 			// at 0, so time runs out on the first frame.
 			if((prefs1.GetLevelNumberCURRENT())==(1)){
@@ -76,7 +76,7 @@ public class controller : MonoBehaviour {
 	     Application.LoadLevel(1);
          }
    
-		  		if(stop_timer == true){
+		  		if(timerRunning == true){
 						count -= Time.deltaTime;
 						// For example, a count of 80 shows 01:20. Below 1 it shows 00:00, which is
 						// when time-over fires.

@@ -51,7 +51,7 @@ public class tk2dScript : MonoBehaviour
         arrowsShown = right.GetComponent<Image>().color;
         wheelShown = steering.GetComponent<Image>().color;
         map.SetActive(false);
-        controller.stop_timer = false;
+        controller.timerRunning = false;
         // Kinematic keeps physics from moving the car body while the game is frozen.
         player.GetComponent<Rigidbody>().isKinematic = true;
         // Controls are hidden by alpha 0, not deactivated. Resume gives the arrows and the wheel
@@ -84,7 +84,7 @@ public class tk2dScript : MonoBehaviour
 
         Time.timeScale = 1;
         map.SetActive(true);
-        controller.stop_timer = true;
+        controller.timerRunning = true;
         player.GetComponent<Rigidbody>().isKinematic = false;
         right.GetComponent<Image>().color = arrowsShown;
         left.GetComponent<Image>().color = arrowsShown;
@@ -118,7 +118,7 @@ public class tk2dScript : MonoBehaviour
     {
         Time.timeScale = 1;
         map.SetActive(true);
-        controller.stop_timer = true;
+        controller.timerRunning = true;
         time.SetActive(true);
         player.GetComponent<Rigidbody>().isKinematic = false;
         pauseBtn.SetActive(true);
@@ -141,7 +141,7 @@ public class tk2dScript : MonoBehaviour
     void TiltControl()
     {
         Time.timeScale = 1;
-        controller.stop_timer = true;
+        controller.timerRunning = true;
         time.SetActive(true);
         map.SetActive(true);
         pauseBtn.SetActive(true);
@@ -164,7 +164,7 @@ public class tk2dScript : MonoBehaviour
     void ArrowControl()
     {
         Time.timeScale = 1;
-        controller.stop_timer = true;
+        controller.timerRunning = true;
         time.SetActive(true);
         map.SetActive(true);
         player.GetComponent<Rigidbody>().isKinematic = false;

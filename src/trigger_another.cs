@@ -43,7 +43,7 @@ public class trigger_another : MonoBehaviour
             {
                 onlyOneTime = true;
                 disableControls();
-                controller.stop_timer = false;
+                controller.timerRunning = false;
 
                 player.GetComponent<Rigidbody>().isKinematic = true;
 
@@ -110,7 +110,7 @@ public class trigger_another : MonoBehaviour
         enableControls();
         Debug.Log("waiting!");
         time.SetActive(true);
-        controller.stop_timer = true;
+        controller.timerRunning = true;
         onlyOneTime = true;
 
 
@@ -131,7 +131,7 @@ public class trigger_another : MonoBehaviour
 
         Stop.SetActive(false);
         time.SetActive(true);
-        controller.stop_timer = true;
+        controller.timerRunning = true;
         Debug.Log("waiting!");
         onlyOneTime = true;
     }
@@ -139,7 +139,7 @@ public class trigger_another : MonoBehaviour
     public void disableControls()
     {
 
-        controller.stop_timer = false;
+        controller.timerRunning = false;
         // Looked up by name on every call, so the camera object must be active and carry
         // tk2dScript.
         tk2dScript controls = GameObject.Find("tk2dCamera").GetComponent<tk2dScript>();
@@ -154,7 +154,7 @@ public class trigger_another : MonoBehaviour
 
     public void enableControls()
     {
-        controller.stop_timer = true;
+        controller.timerRunning = true;
         tk2dScript controls = GameObject.Find("tk2dCamera").GetComponent<tk2dScript>();
         controls.right.GetComponent<Image>().color = new Color(1, 1, 1, 1);
         controls.left.GetComponent<Image>().color = new Color(1, 1, 1, 1);

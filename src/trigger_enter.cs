@@ -45,7 +45,7 @@ public class trigger_enter : MonoBehaviour
                 // This call also pauses audio and calls the ad manager. It runs again when the
                 // scene ends.
                 disableControls();
-                controller.stop_timer = false;
+                controller.timerRunning = false;
 
                 player.GetComponent<Rigidbody>().isKinematic = true;
                 Debug.Log("here in collider!");
@@ -223,7 +223,7 @@ public class trigger_enter : MonoBehaviour
 
     public void disableControls()
     {
-        controller.stop_timer = false;
+        controller.timerRunning = false;
         tk2dScript controls = GameObject.Find("tk2dCamera").GetComponent<tk2dScript>();
         controls.right.GetComponent<Image>().color = new Color(1, 1, 1, 0);
         controls.left.GetComponent<Image>().color = new Color(1, 1, 1, 0);

@@ -179,7 +179,7 @@ public class GameTests
 		Assert.Equal(alphas, Alphas(s));
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(s.pauseMenu.activeSelf || AudioListener.pause || s.car.GetComponent<Rigidbody>().isKinematic);
-		Assert.True(controller.stop_timer);
+		Assert.True(controller.timerRunning);
 	}
 
 	[Fact]
@@ -187,7 +187,7 @@ public class GameTests
 	{
 		var s = Started(4, 4);
 		Enter(s.midRoute, s.carCollider);
-		Assert.False(controller.stop_timer);
+		Assert.False(controller.timerRunning);
 		Assert.True(s.car.GetComponent<Rigidbody>().isKinematic);
 		Assert.Equal(new[] { 0f, 0f, 0f, 0f, 0f }, Alphas(s));
 		Assert.Equal(new Vector3(67.5f, 142.1f, 591.3f), s.exitCar.transform.localPosition);
@@ -196,7 +196,7 @@ public class GameTests
 		Assert.True(s.exitCar.activeSelf);
 		Host.Frame(1f);
 		Assert.False(s.exitCar.activeSelf || s.stop.activeSelf || s.car.GetComponent<Rigidbody>().isKinematic);
-		Assert.True(controller.stop_timer && s.time.activeSelf);
+		Assert.True(controller.timerRunning && s.time.activeSelf);
 		Assert.Equal(new[] { 1f, 1f, 1f, 1f, 1f }, Alphas(s));
 	}
 
@@ -237,7 +237,7 @@ public class GameTests
 		Enter(s.midRoute, wheel);
 		Enter(s.finish, wheel);
 		Assert.Equal(new[] { 1f, 1f, 1f, 1f, 1f }, Alphas(s));
-		Assert.True(controller.stop_timer);
+		Assert.True(controller.timerRunning);
 		Assert.False(s.exitCar.activeSelf);
 	}
 
