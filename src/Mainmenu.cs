@@ -8,14 +8,14 @@ public class Mainmenu : MonoBehaviour {
 	/// Static, so it keeps its value across scene loads. True means the buttons are showing and may
 	/// be hidden once.
 	/// </summary>
-	public static bool tick;
+	public static bool buttonsShown;
 
 
 	// Use this for initialization
 	void Start () {
 
 		// Reset here because the static would otherwise keep its value when this scene reloads.
-		tick = true;
+		buttonsShown = true;
 		AudioListener.pause=false;
 		iTween.MoveTo (GameObject.Find ("Title"), iTween.Hash ("x", -1.40439f, "y", 0.75f, "time", 1f, "delay", 2.5f,"islocal",true,"easetype",iTween.EaseType.easeOutBounce));
 		iTween.MoveTo (GameObject.Find ("Play"), iTween.Hash ("x", -1.86f, "y", -0.69f, "time", 1f, "delay", 2.5f,"islocal",true,"easetype",iTween.EaseType.easeOutBounce));
@@ -36,7 +36,7 @@ public class Mainmenu : MonoBehaviour {
 	}
 
 	void noBtn(){
-		tick = true;
+		buttonsShown = true;
 		play.SetActive(true);
 		rateUs.SetActive(true);
 		iTween.MoveTo (GameObject.Find ("Play"), iTween.Hash ("x", -1.86f, "y", -0.69f, "time", 1f, "delay", 2.5f,"islocal",true,"easetype",iTween.EaseType.easeOutBounce));
@@ -46,10 +46,10 @@ public class Mainmenu : MonoBehaviour {
 	void setting_false(){
 		// GetKey fires every frame while Escape is held. This flag hides the buttons only once,
 		// until noBtn sets it again.
-		if (tick) {
+		if (buttonsShown) {
 			play.SetActive(false);
 			rateUs.SetActive(false);
-			tick = false;
+			buttonsShown = false;
 		}
 	}
 

@@ -53,12 +53,12 @@ public class GameTests
 		var m = new MenuScene();
 		Host.keys.Add(KeyCode.Escape);
 		Frames(3);
-		Assert.False(Mainmenu.tick);
+		Assert.False(Mainmenu.buttonsShown);
 		Assert.False(m.play.activeSelf || m.rateUs.activeSelf);
 		Assert.Equal(new Vector3(-0.99f, 0.42f, 0), m.exitScreen.transform.localPosition);
 		Host.keys.Clear();
 		Send(m.menu, "noBtn");
-		Assert.True(Mainmenu.tick && m.play.activeSelf && m.rateUs.activeSelf);
+		Assert.True(Mainmenu.buttonsShown && m.play.activeSelf && m.rateUs.activeSelf);
 		Assert.Equal(new Vector3(-0.99f, 10.7f, 0), m.exitScreen.transform.localPosition);
 		Send(m.menu, "yesbtn");
 		Assert.True(Host.quit);
