@@ -7,7 +7,7 @@ using Xunit;
 // The engine stand-in's state is static.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test for each job of DESIGN.md, numbered as there, then the rules the jobs rest on.</summary>
+/// <summary>One test for each job of the game, then the rules the jobs rest on.</summary>
 public class GameTests
 {
 	readonly StringWriter log = new StringWriter();
@@ -36,7 +36,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job1_MenuIntro_MovesTitleAndButtonsAndUnpausesAudio()
+	public void MenuIntro_MovesTitleAndButtonsAndUnpausesAudio()
 	{
 		var m = new MenuScene();
 		AudioListener.pause = true;
@@ -48,7 +48,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job2_ExitConfirmation_HidesButtonsOnceWhileEscapeHeld_NoPutsThemBack_YesQuits()
+	public void ExitConfirmation_HidesButtonsOnceWhileEscapeHeld_NoPutsThemBack_YesQuits()
 	{
 		var m = new MenuScene();
 		Host.keys.Add(KeyCode.Escape);
@@ -65,14 +65,14 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job3_Play_LoadsLevelSelection()
+	public void Play_LoadsLevelSelection()
 	{
 		Send(new MenuScene().menu, "playBtn");
 		Assert.Equal("1_levelselection", Host.sceneAsked);
 	}
 
 	[Fact]
-	public void Job4_RateUs_FromMenuAndPauseMenu()
+	public void RateUs_FromMenuAndPauseMenu()
 	{
 		Send(new MenuScene().menu, "rateus");
 		Send(new LevelScene(1, 1).controls, "rateus");
@@ -80,7 +80,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job5_LevelSetUp_ShowsNumberPlacesCarAndSetsTime()
+	public void LevelSetUp_ShowsNumberPlacesCarAndSetsTime()
 	{
 		var s = Started(3, 3);
 		Assert.Equal(new[] { false, false, true, false, false, false, false, false }, s.levelNumbers.Select(o => o.activeSelf));
@@ -92,7 +92,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job6_Countdown_ByFrameTimeAsMinutesAndSeconds()
+	public void Countdown_ByFrameTimeAsMinutesAndSeconds()
 	{
 		var s = Started(1, 1);
 		Assert.Equal("01:19", s.timer.text);
@@ -101,7 +101,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job7_TimeOver_StopsTheDriveOnce()
+	public void TimeOver_StopsTheDriveOnce()
 	{
 		var s = Started(1, 1);
 		Host.Frame(78.5f);
@@ -117,7 +117,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job8_LeavingALevel_EscapeOrNextLevelLoadsSceneOne()
+	public void LeavingALevel_EscapeOrNextLevelLoadsSceneOne()
 	{
 		Started(1, 1);
 		Host.keys.Add(KeyCode.Escape);
@@ -132,7 +132,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job9_PauseAndResume()
+	public void PauseAndResume()
 	{
 		var s = Started(1, 1);
 		Send(s.controls, "btnPause");
@@ -151,7 +151,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job10_RestartAndMenu_LoadWithTimeScaleOne()
+	public void RestartAndMenu_LoadWithTimeScaleOne()
 	{
 		Time.timeScale = 0;
 		Send(new LevelScene(1, 1).controls, "btnRestart");
@@ -169,7 +169,7 @@ public class GameTests
 	[InlineData("SteeringControl", true, false, new[] { 1f, 1f, 0f, 0f, 1f })]
 	[InlineData("TiltControl", false, true, new[] { 1f, 1f, 0f, 0f, 0f })]
 	[InlineData("ArrowControl", false, false, new[] { 1f, 1f, 1f, 1f, 0f })]
-	public void Job11_SteeringMode_SetsFlagsAndImagesAndResumes(string mode, bool wheel, bool tilt, float[] alphas)
+	public void SteeringMode_SetsFlagsAndImagesAndResumes(string mode, bool wheel, bool tilt, float[] alphas)
 	{
 		var s = Started(1, 1);
 		Send(s.controls, "btnPause");
@@ -183,7 +183,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job12_MidRouteScene_PlaysThenHandsControlBack()
+	public void MidRouteScene_PlaysThenHandsControlBack()
 	{
 		var s = Started(4, 4);
 		Enter(s.midRoute, s.carCollider);
@@ -201,7 +201,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void Job13_LevelFinish_PlaysSceneThenCompletesAndUnlocksNext()
+	public void LevelFinish_PlaysSceneThenCompletesAndUnlocksNext()
 	{
 		var s = Started(1, 1);
 		Enter(s.finish, s.carCollider);
